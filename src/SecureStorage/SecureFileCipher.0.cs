@@ -206,6 +206,16 @@ namespace SecureStorage
             }
 
         }
+
+        /// <summary>
+        /// The report of CollectSystemInfo2, serialized with BinaryFormatter.
+        /// </summary>
+        internal byte[] CollectSystemInfo()
+        {
+            MemoryStream m = new MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(m, CollectSystemInfo2());
+            return m.ToArray();
+        }
                        public string GetDigitString()
         {
             byte[] bytes = this.CollectSystemInfo();
@@ -383,6 +393,52 @@ namespace SecureStorage
             return tempD;
         }
 
+        /// <summary>
+        /// The built-in key of EncryptStream and O8m0jLibDl.
+        /// </summary>
+        private static byte[] BuiltInKey = new byte[] { 0x5B, 0x2E, 0xC4, 0x71, 0x0D, 0x98, 0xE3, 0x46 };
+
+        internal byte[] EncryptStream(Stream input, bool closeInput)
+        {
+            return YQt0LOKERV(input, BuiltInKey, closeInput);
+        }
+
+        internal byte[] O8m0jLibDl(Stream input, bool closeInput)
+        {
+            return DecryptStreamWithKey(input, BuiltInKey, closeInput);
+        }
+
+        /// <summary>
+        /// Encrypts the stream's bytes with DES in CBC mode and PKCS7 padding, the 8-byte key
+        /// serving as both key and IV. closeInput closes the input once its bytes are read.
+        /// </summary>
+        internal byte[] YQt0LOKERV(Stream input, byte[] key, bool closeInput)
+        {
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+            {
+                return RunTransform(input, des.CreateEncryptor(key, key), closeInput);
+            }
+        }
+
+        internal byte[] DecryptStreamWithKey(Stream input, byte[] key, bool closeInput)
+        {
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+            {
+                return RunTransform(input, des.CreateDecryptor(key, key), closeInput);
+            }
+        }
+
+        private static byte[] RunTransform(Stream input, ICryptoTransform transform, bool closeInput)
+        {
+            MemoryStream output = new MemoryStream();
+            using (CryptoStream cs = new CryptoStream(output, transform, CryptoStreamMode.Write))
+            {
+                input.CopyTo(cs);
+            }
+            if (closeInput) input.Close();
+            return output.ToArray();
+        }
+
 
         internal partial class KeyGenerator
         {
@@ -400,7 +456,7 @@ namespace SecureStorage
             internal static string GenerateKeyA(bool Disk, bool Baseboard, bool Processor, bool Bios)
             {
                 //ทำ Key
-                string Key = BuildCombinedInfo(Disk, Baseboard, Processor, Bios);
+                string Key = JoinSourceIdsWithDevice(Disk, Baseboard, Processor, Bios);
 
                 byte[] ascii = ComputeSha256Hash(Key);
 
@@ -576,8 +632,91 @@ namespace SecureStorage
                 return true;
             }
 
+            /// <summary>
+            /// Sets the segments ValidateKey compares against from this machine's hashed keys,
+            /// normalized as ValidateKey normalizes its input.
+            /// </summary>
+            private static void gJcxJLgMKK()
+            {
+                Func<string, string> normalize = k => k.ToUpper().Replace(AppResources.StringTable.L3hoFlcqP6(1294), AppResources.StringTable.L3hoFlcqP6(1010));
+                string key = normalize(BuildHashedKey(true, true, true, true));
+
+                firstSegment = key.Substring(0, 4);
+                secondSegments = new System.Collections.ArrayList { key.Substring(4, 4) };
+                thirdSegment = key.Substring(8, 4);
+                fourthSegments = new System.Collections.ArrayList
+                {
+                    key.Substring(12, 4),
+                    normalize(BuildHashedKeyAlt(true, true, true, true)).Substring(12, 4),
+                    normalize(BuildHashedKeyWithIds(true, true, true, true)).Substring(12, 4),
+                    normalize(BuildHashedKeyWithDevice(true, true, true, true)).Substring(12, 4)
+                };
+            }
+
         }
 
+    }
+
+    /// <summary>
+    /// Creates the cipher that gmm8hOQ2Eq encrypts with. Call FAG88JwivV first.
+    /// </summary>
+    internal static class ehcGFF2Vw4KZ4TKkNVR
+    {
+        private static SecureFileCipher desCrypto;
+
+        internal static void FAG88JwivV()
+        {
+            desCrypto = new SecureFileCipher();
+        }
+
+        /// <summary>
+        /// The text's UTF-8 bytes encrypted through EncryptStream, so the length follows the text's.
+        /// </summary>
+        internal static byte[] gmm8hOQ2Eq(string text)
+        {
+            return desCrypto.EncryptStream(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)), true);
+        }
+    }
+
+    [Serializable]
+    internal sealed class SystemInfoReport
+    {
+        private readonly SystemInfoEntryList entries = new SystemInfoEntryList();
+
+        internal SystemInfoEntryList E2F8Yd7Xh6()
+        {
+            return entries;
+        }
+    }
+
+    [Serializable]
+    internal sealed class SystemInfoEntryList : System.Collections.Generic.List<SystemInfoEntry>
+    {
+        internal void OKDhDA8UJX(SystemInfoEntry entry)
+        {
+            Add(entry);
+        }
+    }
+
+    /// <summary>
+    /// One hardware class of the report: its name and its named values, each kept with the
+    /// placeholder it was recorded with.
+    /// </summary>
+    [Serializable]
+    internal sealed class SystemInfoEntry
+    {
+        private readonly string name;
+        private readonly System.Collections.Generic.List<string[]> values = new System.Collections.Generic.List<string[]>();
+
+        internal SystemInfoEntry(string name)
+        {
+            this.name = name;
+        }
+
+        internal void NafDcWZXfE(string name, string value, string placeholder)
+        {
+            values.Add(new string[] { name, value, placeholder });
+        }
     }
 
 }

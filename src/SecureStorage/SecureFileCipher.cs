@@ -339,7 +339,7 @@ namespace SecureStorage
         }
 
         /// <summary>
-        /// Same steps as BuildHashedKey, with hJF05AnV48 as the fourth source.
+        /// Same steps as BuildHashedKey, with ReadDeviceId as the fourth source.
         /// </summary>
         internal static string BuildHashedKeyWithDevice(bool getGUID, bool getNumNetwork, bool getMotherboardGUID, bool getCPUID)
         {
@@ -387,7 +387,7 @@ namespace SecureStorage
 
             if (getCPUID)
             {
-                byte[] ret3 = AppResources.StringTable.XEDoeIU7mj(Encoding.Unicode.GetBytes(hJF05AnV48()));
+                byte[] ret3 = AppResources.StringTable.XEDoeIU7mj(Encoding.Unicode.GetBytes(ReadDeviceId()));
                 ret += ret3[3].ToString(AppResources.StringTable.L3hoFlcqP6(0x514));
                 ret += ret3[11].ToString(AppResources.StringTable.L3hoFlcqP6(0x514)) + AppResources.StringTable.L3hoFlcqP6(0x50E);
             }
@@ -534,6 +534,58 @@ namespace SecureStorage
                 }
             }
             return StoredText02;
+        }
+
+        private static bool StoredFlag01;
+        private static string StoredText01;
+        private static bool StoredFlag02;
+        private static string StoredText02;
+
+        /// <summary>
+        /// Reads the property in entry propertyEntry of the first instance of the management
+        /// class in entry classEntry, as text. Returns an empty string when there is no instance
+        /// or value, or when anything throws.
+        /// </summary>
+        private static string ReadFirstValue(int classEntry, int propertyEntry)
+        {
+            try
+            {
+                foreach (ManagementObject mo in new ManagementClass(AppResources.StringTable.L3hoFlcqP6(classEntry)).GetInstances())
+                {
+                    object value = mo.Properties[AppResources.StringTable.L3hoFlcqP6(propertyEntry)].Value;
+                    return value == null ? string.Empty : value.ToString();
+                }
+            }
+            catch
+            {
+            }
+            return string.Empty;
+        }
+
+        private static string YrS06D9H2L() { return ReadFirstValue(910, 946); }
+        private static string Ll00bQ9lq1() { return ReadFirstValue(910, 974); }
+        private static string pAY070rTHl() { return ReadFirstValue(1260, 946); }
+        private static string Km10GsEZXt() { return ReadFirstValue(1260, 1226); }
+        private static string H4D0XHTl17() { return ReadFirstValue(1030, 946); }
+        private static string q4m0wjMR8U() { return ReadFirstValue(1260, 1200); }
+        private static string zU40BxQPKM() { return ReadFirstValue(910, 992); }
+        private static string r4N0Rgw4Gl() { return ReadFirstValue(0x52A, 0x54C); }
+        private static string II50MRJ1uj() { return JoinSourceIds(true, true, true, true); }
+
+        /// <summary>
+        /// The SHA-256 hash of the text's UTF-8 bytes.
+        /// </summary>
+        internal static byte[] ComputeSha256Hash(string text)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(Encoding.UTF8.GetBytes(text));
+            }
+        }
+
+        internal static string ComputeSha256Base64(string text)
+        {
+            return Convert.ToBase64String(ComputeSha256Hash(text));
         }
     }
 }
