@@ -258,7 +258,7 @@ namespace SecureStorage
             SecureFileCipher desCrypto = new SecureFileCipher();
             // The decoded bytes need at least four elements, because indices 0 to 3 are read
             // below.
-            dates = desCrypto.O8m0jLibDl(m, true);
+            dates = desCrypto.DecryptStream(m, true);
 
             // Rebuilds the year by joining the two halves as text. The format must restore leading
             // zeros, otherwise a year stored as 20 and 5 comes back as 205 instead of 2005.
@@ -309,7 +309,7 @@ namespace SecureStorage
             m.Write(bytes, 0, bytes.Length);
             m.Position = 0;
             SecureFileCipher desCrypto = new SecureFileCipher();
-            bytes = desCrypto.YQt0LOKERV(m, key, true);
+            bytes = desCrypto.EncryptStreamWithKey(m, key, true);
 
             // The Base64 ciphertext is passed through ComputeSha256Base64 before it is returned,
             // so this result is not the input DecryptFromBase64 expects.
@@ -327,7 +327,7 @@ namespace SecureStorage
             m.Write(bytes, 0, bytes.Length);
             m.Position = 0;
             SecureFileCipher desCrypto = new SecureFileCipher();
-            bytes = desCrypto.YQt0LOKERV(m, key, true);
+            bytes = desCrypto.EncryptStreamWithKey(m, key, true);
             return Convert.ToBase64String(bytes);
         }
 
@@ -382,7 +382,7 @@ namespace SecureStorage
             m.Write(dates, 0, dates.Length);
             m.Position = 0;
             SecureFileCipher desCrypto = new SecureFileCipher();
-            dates = desCrypto.O8m0jLibDl(m, true);
+            dates = desCrypto.DecryptStream(m, true);
 
             string tempD = AppResources.StringTable.L3hoFlcqP6(1010);
             for (int i = 0; i < dates.Length; i++)
@@ -394,16 +394,16 @@ namespace SecureStorage
         }
 
         /// <summary>
-        /// The built-in key of EncryptStream and O8m0jLibDl.
+        /// The built-in key of EncryptStream and DecryptStream.
         /// </summary>
         private static byte[] BuiltInKey = new byte[] { 0x5B, 0x2E, 0xC4, 0x71, 0x0D, 0x98, 0xE3, 0x46 };
 
         internal byte[] EncryptStream(Stream input, bool closeInput)
         {
-            return YQt0LOKERV(input, BuiltInKey, closeInput);
+            return EncryptStreamWithKey(input, BuiltInKey, closeInput);
         }
 
-        internal byte[] O8m0jLibDl(Stream input, bool closeInput)
+        internal byte[] DecryptStream(Stream input, bool closeInput)
         {
             return DecryptStreamWithKey(input, BuiltInKey, closeInput);
         }
@@ -412,7 +412,7 @@ namespace SecureStorage
         /// Encrypts the stream's bytes with DES in CBC mode and PKCS7 padding, the 8-byte key
         /// serving as both key and IV. closeInput closes the input once its bytes are read.
         /// </summary>
-        internal byte[] YQt0LOKERV(Stream input, byte[] key, bool closeInput)
+        internal byte[] EncryptStreamWithKey(Stream input, byte[] key, bool closeInput)
         {
             using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
             {
