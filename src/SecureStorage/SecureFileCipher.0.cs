@@ -11,9 +11,9 @@ namespace SecureStorage
 {
     sealed partial class SecureFileCipher
     {
-        internal static SystemInfoReport CollectSystemInfo2()
+        internal static SystemInfoReport CollectSystemInfoReport()
         {
-            SystemInfoReport InfoExo = new SystemInfoReport();
+            SystemInfoReport report = new SystemInfoReport();
 
 
             ManagementObjectCollection ManObjReturn = null;
@@ -33,32 +33,32 @@ namespace SecureStorage
                     entry = new SystemInfoEntry(AppResources.StringTable.L3hoFlcqP6(934));
                     if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value != null)
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     else
                     {
                         // A null property is stored as the placeholder, so every entry always
                         // holds the same set of names.
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(974)].Value != null)
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(974), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(974)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(974), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(974)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     else
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(974), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(974), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(992)].Value != null)
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(992), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(992)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(992), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(992)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     else
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(992), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(992), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
 
-                       InfoExo.E2F8Yd7Xh6().OKDhDA8UJX(entry);
+                    report.Entries().AddEntry(entry);
                     // Only the first instance is recorded. With several disks or processors, the
                     // rest are ignored.
                     break;
@@ -76,14 +76,14 @@ namespace SecureStorage
                     entry = new SystemInfoEntry(AppResources.StringTable.L3hoFlcqP6(1064));
                     if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value != null)
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
                     else
                     {
-                        entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                        entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                     }
 
-                      InfoExo.E2F8Yd7Xh6().OKDhDA8UJX(entry);
+                    report.Entries().AddEntry(entry);
                     break;
                 }
             }
@@ -122,35 +122,30 @@ namespace SecureStorage
                 SystemInfoEntry boardEntry = new SystemInfoEntry(AppResources.StringTable.L3hoFlcqP6(1238));
                 if (Serial != null)
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), Serial, AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), Serial, AppResources.StringTable.L3hoFlcqP6(1010));
                 }
                 else
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                 }
                 if (Product != null)
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1226), Product, AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(1226), Product, AppResources.StringTable.L3hoFlcqP6(1010));
                 }
                 else
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1226), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(1226), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                 }
                 if (Manufacturer != null)
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1200), Manufacturer, AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(1200), Manufacturer, AppResources.StringTable.L3hoFlcqP6(1010));
                 }
                 else
                 {
-                    boardEntry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1200), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                    boardEntry.AddValue(AppResources.StringTable.L3hoFlcqP6(1200), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                 }
 
-                InfoExo.E2F8Yd7Xh6().OKDhDA8UJX(boardEntry);
-
-
-
-
-                
+                report.Entries().AddEntry(boardEntry);
             }
             catch
             {
@@ -168,52 +163,48 @@ namespace SecureStorage
                         entry = new SystemInfoEntry(AppResources.StringTable.L3hoFlcqP6(1238));
                         if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value != null)
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(946)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
                         else
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(946), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
                         if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1226)].Value != null)
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1226), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1226)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(1226), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1226)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
                         else
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1226), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(1226), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
                         if (ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1200)].Value != null)
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1200), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1200)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(1200), ManObj.Properties[AppResources.StringTable.L3hoFlcqP6(1200)].Value.ToString(), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
                         else
                         {
-                            entry.NafDcWZXfE(AppResources.StringTable.L3hoFlcqP6(1200), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
+                            entry.AddValue(AppResources.StringTable.L3hoFlcqP6(1200), AppResources.StringTable.L3hoFlcqP6(1010), AppResources.StringTable.L3hoFlcqP6(1010));
                         }
 
-                        InfoExo.E2F8Yd7Xh6().OKDhDA8UJX(entry);
+                        report.Entries().AddEntry(entry);
                         break;
                     }
-                } 
-               catch {
-            }
-            }
-
-
-
-            {
-                return InfoExo;
+                }
+                catch
+                {
+                }
             }
 
+            return report;
         }
 
         /// <summary>
-        /// The report of CollectSystemInfo2, serialized with BinaryFormatter.
+        /// The report of CollectSystemInfoReport, serialized with BinaryFormatter.
         /// </summary>
         internal byte[] CollectSystemInfo()
         {
             MemoryStream m = new MemoryStream();
-            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(m, CollectSystemInfo2());
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(m, CollectSystemInfoReport());
             return m.ToArray();
         }
                        public string GetDigitString()
@@ -683,7 +674,7 @@ namespace SecureStorage
     {
         private readonly SystemInfoEntryList entries = new SystemInfoEntryList();
 
-        internal SystemInfoEntryList E2F8Yd7Xh6()
+        internal SystemInfoEntryList Entries()
         {
             return entries;
         }
@@ -692,7 +683,7 @@ namespace SecureStorage
     [Serializable]
     internal sealed class SystemInfoEntryList : System.Collections.Generic.List<SystemInfoEntry>
     {
-        internal void OKDhDA8UJX(SystemInfoEntry entry)
+        internal void AddEntry(SystemInfoEntry entry)
         {
             Add(entry);
         }
@@ -713,7 +704,7 @@ namespace SecureStorage
             this.name = name;
         }
 
-        internal void NafDcWZXfE(string name, string value, string placeholder)
+        internal void AddValue(string name, string value, string placeholder)
         {
             values.Add(new string[] { name, value, placeholder });
         }
