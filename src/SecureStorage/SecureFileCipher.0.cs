@@ -451,9 +451,9 @@ namespace SecureStorage
 
                 byte[] ascii = ComputeSha256Hash(Key);
 
-                ehcGFF2Vw4KZ4TKkNVR.FAG88JwivV();
+                KeyTextCipher.Initialize();
 
-                byte[] fBytes = ehcGFF2Vw4KZ4TKkNVR.gmm8hOQ2Eq(Key);
+                byte[] fBytes = KeyTextCipher.Encrypt(Key);
 
                 Key = AppResources.StringTable.L3hoFlcqP6(1010);
                 for (int i = 0; i < fBytes.Length; i++)
@@ -485,10 +485,10 @@ namespace SecureStorage
                 string Key = JoinSourceIds(Disk, Baseboard, Processor, Bios);
 
                 byte[] ascii = ComputeSha256Hash(Key);
-                ehcGFF2Vw4KZ4TKkNVR.FAG88JwivV();
+                KeyTextCipher.Initialize();
 
 
-                byte[] fBytes = ehcGFF2Vw4KZ4TKkNVR.gmm8hOQ2Eq(Key);
+                byte[] fBytes = KeyTextCipher.Encrypt(Key);
 
                 Key = AppResources.StringTable.L3hoFlcqP6(1010);
                 for (int i = 0; i < fBytes.Length; i++)
@@ -515,10 +515,10 @@ namespace SecureStorage
 
                 byte[] ascii = ComputeSha256Hash(Key);
 
-                ehcGFF2Vw4KZ4TKkNVR.FAG88JwivV();
+                KeyTextCipher.Initialize();
 
 
-                byte[] fBytes = ehcGFF2Vw4KZ4TKkNVR.gmm8hOQ2Eq(Key);
+                byte[] fBytes = KeyTextCipher.Encrypt(Key);
 
                 Key = AppResources.StringTable.L3hoFlcqP6(1010);
                 for (int i = 0; i < fBytes.Length; i++)
@@ -649,13 +649,13 @@ namespace SecureStorage
     }
 
     /// <summary>
-    /// Creates the cipher that gmm8hOQ2Eq encrypts with. Call FAG88JwivV first.
+    /// Encrypts key text with a SecureFileCipher. Call Initialize first.
     /// </summary>
-    internal static class ehcGFF2Vw4KZ4TKkNVR
+    internal static class KeyTextCipher
     {
         private static SecureFileCipher desCrypto;
 
-        internal static void FAG88JwivV()
+        internal static void Initialize()
         {
             desCrypto = new SecureFileCipher();
         }
@@ -663,7 +663,7 @@ namespace SecureStorage
         /// <summary>
         /// The text's UTF-8 bytes encrypted through EncryptStream, so the length follows the text's.
         /// </summary>
-        internal static byte[] gmm8hOQ2Eq(string text)
+        internal static byte[] Encrypt(string text)
         {
             return desCrypto.EncryptStream(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text)), true);
         }
