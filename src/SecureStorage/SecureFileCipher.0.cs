@@ -253,9 +253,7 @@ namespace SecureStorage
 
             // Rebuilds the year by joining the two halves as text. The format must restore leading
             // zeros, otherwise a year stored as 20 and 5 comes back as 205 instead of 2005.
-            DateTime dateData = new DateTime(Convert.ToInt32(dates[0].ToString(AppResources.StringTable.L3hoFlcqP6(2052)) + dates[1].ToString(AppResources.StringTable.L3hoFlcqP6(2052))), (int)dates[2], (int)dates[3]);
-
-            return dateData;
+            return new DateTime(Convert.ToInt32(dates[0].ToString(AppResources.StringTable.L3hoFlcqP6(2052)) + dates[1].ToString(AppResources.StringTable.L3hoFlcqP6(2052))), dates[2], dates[3]);
         }
         /// <summary>
         /// เอา byte string ที่เป็น ascii ไปแปลง มันจะแทนค่า เป็น ascii string array
@@ -573,11 +571,10 @@ namespace SecureStorage
 
             public static string ColorToString(Color COLOR)
             {
-                byte R = COLOR.R;
                 // Alpha is not written. StringToColor reads three three-character groups, so each
                 // channel's text must be three characters. If so, red 255, green 0, blue 128 gives
                 // "255000128".
-                return R.ToString(AppResources.StringTable.L3hoFlcqP6(2036)) + COLOR.G.ToString(AppResources.StringTable.L3hoFlcqP6(2036)) + COLOR.B.ToString(AppResources.StringTable.L3hoFlcqP6(2036));
+                return COLOR.R.ToString(AppResources.StringTable.L3hoFlcqP6(2036)) + COLOR.G.ToString(AppResources.StringTable.L3hoFlcqP6(2036)) + COLOR.B.ToString(AppResources.StringTable.L3hoFlcqP6(2036));
             }
 
             public static Color StringToColor(string COLOR_NUMBER)
