@@ -207,7 +207,7 @@ namespace SecureStorage
             new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(m, CollectSystemInfoReport());
             return m.ToArray();
         }
-                       public string GetDigitString()
+        public string GetDigitString()
         {
             byte[] bytes = this.CollectSystemInfo();
             string Temp = AppResources.StringTable.L3hoFlcqP6(1010);
